@@ -7,14 +7,11 @@ using System.Windows.Media.Imaging;
 namespace ScreenLib
 {
     /// <summary>
-    /// Interaction logic for MainWindow.xaml
+    /// Interaction logic for MainWindow.xaml: the transparent drawing layer over all screens. It
+    /// creates its ToolbarWindow, which drives it.
     /// </summary>
     public partial class MainWindow : Window
     {
-        /// <summary>
-        /// The transparent drawing layer over all screens. It creates its ToolbarWindow, which
-        /// drives it.
-        /// </summary>
         public DrawingManager DrawingManager { get; } = new DrawingManager();
 
         public MainWindow()
