@@ -29,7 +29,7 @@ namespace ScreenLib
                 // With UseCustomCursor set, the canvas stops picking its own pen or eraser cursor,
                 // so the element's Cursor applies.
                 c.UseCustomCursor = true;
-                c.Cursor = null;
+                c.Cursor = Cursors.None;
             }
         }
 

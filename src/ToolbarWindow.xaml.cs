@@ -11,6 +11,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using ScreenLib.Toolbar;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace ScreenLib
 {
@@ -211,7 +212,7 @@ namespace ScreenLib
         {
         }
 
-        private void ScreenShot_OnAction(object sender, ButtonActionEventArgs args)
+        private async void ScreenShot_OnAction(object sender, ButtonActionEventArgs args)
         {
             // Acts on PressedOff only. An empty path means the dialog was cancelled, and nothing
             // is captured.
@@ -221,7 +222,7 @@ namespace ScreenLib
                 if (!string.IsNullOrEmpty(path))
                 {
                     // The toolbar is minimised and the drawing cursor hidden so neither shows in
-                    // the capture. The 250 ms pause blocks the UI thread to give that time to take
+                    // the capture. The 250 ms pause leaves the UI thread free so that both take
                     // effect before the screens are read.
                     WindowState = WindowState.Minimized;
                     mainWindow.DrawingManager.HideCursor();
@@ -229,7 +230,7 @@ namespace ScreenLib
                     mainWindow.ReleaseAllTouchCaptures();
                     this.ReleaseAllTouchCaptures();
 
-                    Thread.Sleep(250);
+                    await Task.Delay(250);
 
                     ScreenShot.CombinedScreenShot(path);
                     // The cursor and the window come back only after the capture call returns.
