@@ -54,7 +54,6 @@ namespace ScreenLib
             exclusiveButtons.Add(ArrowMode);
             exclusiveButtons.Add(Laser);
             exclusiveButtons.Add(Eraser);
-            var brush = (SolidColorBrush)new BrushConverter().ConvertFrom("#00B0F0");
 
             // Starts with the red pen at size 3 loaded but input passing through, so nothing is
             // drawn until a pen is chosen.
