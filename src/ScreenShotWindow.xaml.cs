@@ -151,31 +151,30 @@ namespace ScreenLib
         /// </summary>
         private void ShowPictureBox(Point p1in, Point p2in)
         {
-            var rect = SelectRect;
             if (p1in.X < p2in.X)
             {
-                Canvas.SetLeft(rect, p1in.X);
-                rect.Width = p2in.X - p1in.X;
-                AdjustBorderLW(p1in.X, p1in.X + rect.Width);
+                Canvas.SetLeft(SelectRect, p1in.X);
+                SelectRect.Width = p2in.X - p1in.X;
+                AdjustBorderLW(p1in.X, p1in.X + SelectRect.Width);
             }
             else
             {
-                Canvas.SetLeft(rect, p2in.X);
-                rect.Width = p1in.X - p2in.X;
-                AdjustBorderLW(p2in.X, p2in.X + rect.Width);
+                Canvas.SetLeft(SelectRect, p2in.X);
+                SelectRect.Width = p1in.X - p2in.X;
+                AdjustBorderLW(p2in.X, p2in.X + SelectRect.Width);
             }
 
             if (p1in.Y < p2in.Y)
             {
-                Canvas.SetTop(rect, p1in.Y);
-                rect.Height = p2in.Y - p1in.Y;
-                AdjustBorderTH(p1in.Y, p1in.Y + rect.Height);
+                Canvas.SetTop(SelectRect, p1in.Y);
+                SelectRect.Height = p2in.Y - p1in.Y;
+                AdjustBorderTH(p1in.Y, p1in.Y + SelectRect.Height);
             }
             else
             {
-                Canvas.SetTop(rect, p2in.Y);
-                rect.Height = p1in.Y - p2in.Y;
-                AdjustBorderTH(p2in.Y, p2in.Y + rect.Height);
+                Canvas.SetTop(SelectRect, p2in.Y);
+                SelectRect.Height = p1in.Y - p2in.Y;
+                AdjustBorderTH(p2in.Y, p2in.Y + SelectRect.Height);
             }
         }
 
@@ -224,14 +223,12 @@ namespace ScreenLib
         /// </summary>
         private void SetCaptureSelection()
         {
-            var selection = new System.Drawing.Rectangle(
-                (int)Canvas.GetLeft(SelectRect),
-                (int)Canvas.GetTop(SelectRect),
+            var topLeft = SelectRect.PointToScreen(new Point(0d, 0d));
+            CaptureRect = new System.Drawing.Rectangle(
+                (int)topLeft.X,
+                (int)topLeft.Y,
                 (int)(SelectRect.Width * _scale),
                 (int)(SelectRect.Height * _scale));
-            var topLeft = SelectRect.PointToScreen(new Point(0d, 0d));
-            var origin = new System.Drawing.Point((int)topLeft.X, (int)topLeft.Y);
-            CaptureRect = new System.Drawing.Rectangle(origin.X, origin.Y, selection.Width, selection.Height);
         }
 
         private string GetSaveFilePath()
