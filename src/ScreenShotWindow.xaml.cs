@@ -19,7 +19,7 @@ namespace ScreenLib
         /// </summary>
         private bool _selecting;
         private Point _startPoint;
-        private Point _mouseA;
+        private Point _startScreenPoint;
         private System.Windows.Forms.Screen _screen;
         /// <summary>
         /// Scale of this screen, used to turn the selection size from WPF units into pixels.
@@ -106,7 +106,7 @@ namespace ScreenLib
             ActionPopup.IsOpen = false;
             _selecting = true;
             _startPoint = e.GetPosition(ScreenShotCanvas);
-            _mouseA = new Point(System.Windows.Forms.Control.MousePosition.X, System.Windows.Forms.Control.MousePosition.Y);
+            _startScreenPoint = new Point(System.Windows.Forms.Control.MousePosition.X, System.Windows.Forms.Control.MousePosition.Y);
             // A new press discards the previous selection and starts again at 1 × 1.
             SelectRect.Height = 1d;
             SelectRect.Width = 1d;
@@ -149,48 +149,45 @@ namespace ScreenLib
         /// Orders the two corners so a drag in any direction works: start (300,200) and pointer
         /// (100,50) give left 100, top 50, size 200 × 150.
         /// </summary>
-        private void ShowPictureBox(Point p1in, Point p2in)
+        private void ShowSelection(Point start, Point end)
         {
-            if (p1in.X < p2in.X)
+            if (start.X < end.X)
             {
-                Canvas.SetLeft(SelectRect, p1in.X);
-                SelectRect.Width = p2in.X - p1in.X;
-                AdjustBorderLW(p1in.X, p1in.X + SelectRect.Width);
+                Canvas.SetLeft(SelectRect, start.X);
+                SelectRect.Width = end.X - start.X;
+                AdjustBorderLeftRight(start.X, start.X + SelectRect.Width);
             }
             else
             {
-                Canvas.SetLeft(SelectRect, p2in.X);
-                SelectRect.Width = p1in.X - p2in.X;
-                AdjustBorderLW(p2in.X, p2in.X + SelectRect.Width);
+                Canvas.SetLeft(SelectRect, end.X);
+                SelectRect.Width = start.X - end.X;
+                AdjustBorderLeftRight(end.X, end.X + SelectRect.Width);
             }
 
-            if (p1in.Y < p2in.Y)
+            if (start.Y < end.Y)
             {
-                Canvas.SetTop(SelectRect, p1in.Y);
-                SelectRect.Height = p2in.Y - p1in.Y;
-                AdjustBorderTH(p1in.Y, p1in.Y + SelectRect.Height);
+                Canvas.SetTop(SelectRect, start.Y);
+                SelectRect.Height = end.Y - start.Y;
+                AdjustBorderTopBottom(start.Y, start.Y + SelectRect.Height);
             }
             else
             {
-                Canvas.SetTop(SelectRect, p2in.Y);
-                SelectRect.Height = p1in.Y - p2in.Y;
-                AdjustBorderTH(p2in.Y, p2in.Y + SelectRect.Height);
+                Canvas.SetTop(SelectRect, end.Y);
+                SelectRect.Height = start.Y - end.Y;
+                AdjustBorderTopBottom(end.Y, end.Y + SelectRect.Height);
             }
         }
 
-        private void AdjustBorderTH(double top, double bottom)
+        private void AdjustBorderTopBottom(double top, double bottom)
         {
             var thickness = Cover.BorderThickness;
             Cover.BorderThickness = new Thickness(thickness.Left, top, thickness.Right, ScreenShotCanvas.ActualHeight - bottom);
         }
 
-        /// <summary>
-        /// The second argument is the right edge, as the callers pass left plus width.
-        /// </summary>
-        private void AdjustBorderLW(double left, double width)
+        private void AdjustBorderLeftRight(double left, double right)
         {
             var thickness = Cover.BorderThickness;
-            Cover.BorderThickness = new Thickness(left, thickness.Top, ScreenShotCanvas.ActualWidth - width, thickness.Bottom);
+            Cover.BorderThickness = new Thickness(left, thickness.Top, ScreenShotCanvas.ActualWidth - right, thickness.Bottom);
         }
 
         private void ScreenShotCanvas_PreviewMouseMove(object sender, MouseEventArgs e)
@@ -198,7 +195,7 @@ namespace ScreenLib
             if (_selecting)
             {
                 var position = e.GetPosition(ScreenShotCanvas);
-                ShowPictureBox(_startPoint, position);
+                ShowSelection(_startPoint, position);
             }
         }
 
